@@ -1,0 +1,60 @@
+using Cube.DAL;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Web;
+using System.Data;
+using System.Web.Script.Serialization;
+
+namespace Cube.DLL.API.UsersArticle
+{
+    /// <summary>
+    /// UsersArticle 的摘要说明
+    /// </summary>
+    public class UsersArticle : IHttpHandler
+    {
+
+        public void ProcessRequest(HttpContext context)
+        {
+            context.Response.ContentType = "text/plain";
+            string Users_AccountNumber = context.Request["Users_AccountNumber"];//接收发过来的账号id
+            DataTable dataTable = DBHelper.GetTable(string.Format("select Users.Users_ID,Users_Img,Article_ID,Users_Nickname,ArticleCountent_text,Article_Good from Users inner join Article on Users.Users_ID=Article.Users_ID where Users.Users_AccountNumber='{0}'", SqlValue.Text(Users_AccountNumber)));
+            //使用JavaScriptSerializer类将DataTable转换为json格式  
+            string json = DataTableToJsonWithJavaScriptSerializer(dataTable);
+            context.Response.Write(json);//返回json;
+
+
+        }
+
+        /// <summary>
+        /// DataTable转换为json格式字符串  
+        /// </summary>  
+        /// <param name="table"></param>  
+        /// <returns></returns>  
+        public string DataTableToJsonWithJavaScriptSerializer(DataTable table)
+        {
+            JavaScriptSerializer jsSerializer = new JavaScriptSerializer();
+            jsSerializer.MaxJsonLength = Int32.MaxValue;
+            List<Dictionary<string, object>> parentRow = new List<Dictionary<string, object>>();
+            Dictionary<string, object> childRow;
+            foreach (DataRow row in table.Rows)
+            {
+                childRow = new Dictionary<string, object>();
+                foreach (DataColumn col in table.Columns)
+                {
+                    childRow.Add(col.ColumnName, row[col]);
+                }
+                parentRow.Add(childRow);
+            }
+            return jsSerializer.Serialize(parentRow);
+        }
+        public bool IsReusable
+        {
+            get
+            {
+                return false;
+            }
+        }
+
+    }
+}
