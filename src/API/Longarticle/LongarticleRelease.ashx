@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="LongarticleRelease.ashx.cs" Class="Cube.DLL.API.Longarticle.LongarticleRelease" %>

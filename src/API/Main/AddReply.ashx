@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="AddReply.ashx.cs" Class="Cube.DLL.API.Main.AddReply" %>

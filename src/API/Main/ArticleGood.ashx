@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="ArticleGood.ashx.cs" Class="Cube.DLL.API.Main.ArticleGood" %>

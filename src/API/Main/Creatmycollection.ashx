@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="Creatmycollection.ashx.cs" Class="Cube.DLL.API.Main.Creatmycollection" %>

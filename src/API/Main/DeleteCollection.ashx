@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="DeleteCollection.ashx.cs" Class="Cube.DLL.API.Main.DeleteCollection" %>

@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="Mycollection.ashx.cs" Class="Cube.DLL.API.Main.Mycollection" %>

@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="PhoneMainArticle.ashx.cs" Class="Cube.DLL.API.Main.PhoneMainArticle" %>

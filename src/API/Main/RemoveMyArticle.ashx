@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="RemoveMyArticle.ashx.cs" Class="Cube.DLL.API.Main.RemoveMyArticle" %>

@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="RemoveMyFollow.ashx.cs" Class="Cube.DLL.API.Main.RemoveMyFollow" %>

@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="RemoveUseDanger.ashx.cs" Class="Cube.DLL.API.Main.RemoveUseDanger" %>

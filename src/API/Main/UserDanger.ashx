@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="UserDanger.ashx.cs" Class="Cube.DLL.API.Main.UserDanger" %>

@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="commentcenter.ashx.cs" Class="Cube.DLL.API.Main.commentcenter" %>

@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="shipinRelease.ashx.cs" Class="Cube.DLL.API.Main.shipinRelease" %>

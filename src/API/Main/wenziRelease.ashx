@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="wenziRelease.ashx.cs" Class="Cube.DLL.API.Main.wenziRelease" %>

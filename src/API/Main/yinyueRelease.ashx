@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="yinyueRelease.ashx.cs" Class="Cube.DLL.API.Main.yinyueRelease" %>

@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="Media.ashx.cs" Class="Cube.DLL.API.Media.Media" %>

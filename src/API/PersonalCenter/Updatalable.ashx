@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="Updatalable.ashx.cs" Class="Cube.DLL.API.PersonalCenter.Updatalable" %>

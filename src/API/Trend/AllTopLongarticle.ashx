@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="AllTopLongarticle.ashx.cs" Class="Cube.DLL.API.Trend.AllTopLongarticle" %>

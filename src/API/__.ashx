@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="__.ashx.cs" Class="Cube.DLL.API.Login" %>

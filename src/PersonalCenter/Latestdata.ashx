@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="Latestdata.ashx.cs" Class="Cube.DLL.PersonalCenter.Latestdata" %>

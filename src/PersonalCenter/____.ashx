@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="____.ashx.cs" Class="Cube.DLL.PersonalCenter.PersonalCenter" %>
