@@ -63,8 +63,7 @@ namespace SqlServerStandIn
         // 展开 |DataDirectory|（网站的 App_Data）
         private static string Expand(string path)
         {
-            string folder = AppDomain.CurrentDomain.GetData("DataDirectory") as string ?? AppDomain.CurrentDomain.BaseDirectory;
-            return path.Replace("|DataDirectory|", folder + Path.DirectorySeparatorChar);
+            return path.Replace("|DataDirectory|", AppDomain.CurrentDomain.GetData("DataDirectory") + "/");
         }
 
         public override void Open()
