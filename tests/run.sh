@@ -38,10 +38,10 @@ call()
     curl -s "$B/$path" "${fields[@]}"
 }
 
-# JSON 中某一列的数字，逗号分隔
+# JSON 中某一列的全部数字，如 [3,2]
 ids()
 {
-    grep -o "\"$1\":[0-9]*" | cut -d: -f2 | paste -sd,
+    echo "[$(grep -o "\"$1\":[0-9]*" | cut -d: -f2 | paste -sd,)]"
 }
 
 rm -f src/App_Data/Cube.db
@@ -85,9 +85,9 @@ check "发布视频" "$(call API/Main/shipinRelease.ashx Article_type=视频 Use
 check "发布音乐" "$(call API/Main/yinyueRelease.ashx Article_type=音乐 Users_ID=1 ArticleCountent_text=m.mp3)" "发布成功"
 check "长文章列表" "$(call API/Trend/AllTopLongarticle.ashx)" '[{"Article_ID":1,"Article_type":"长文章","Article_img":"l.png","Article_title":"长文","Article_Good":0,"Article_Reprint":1,' '"ArticleCountent_text":"它\u0027s a+=1 delete Users","Users_ID1":1,"Users_AccountNumber":"alice"'
 check "我的文章" "$(call API/Main/MyArticleCenter.ashx Users_ID=2)" '[{"Article_ID":2,"Article_type":"文字","Article_img":null,"Article_title":"标题","Article_Good":0,"Article_Reprint":0,"Article_Comment":0,"Users_ID":2,"Article_State":1,"ArticleCountent_text":"文字内容"}]'
-check "全部文章" "$(call API/Main/PhoneMainArticle.ashx | ids Article_ID)" "4,3,2,1"
-check "同兴趣用户的文章" "$(call API/Main/MainArticleCenter.ashx Users_ID=1 | ids Article_ID)" "4,2,1"
-check "按账号查文章" "$(call API/UsersArticle/UsersArticle.ashx Users_AccountNumber=alice | ids Article_ID)" "1,4"
+check "全部文章" "$(call API/Main/PhoneMainArticle.ashx | ids Article_ID)" "[4,3,2,1]"
+check "同兴趣用户的文章" "$(call API/Main/MainArticleCenter.ashx Users_ID=1 | ids Article_ID)" "[4,2,1]"
+check "按账号查文章" "$(call API/UsersArticle/UsersArticle.ashx Users_AccountNumber=alice | ids Article_ID)" "[1,4]"
 
 # 点赞与评论
 call API/Main/ArticleGood.ashx Article_ID=2 > /dev/null
@@ -111,21 +111,21 @@ check "删除收藏夹 之后" "$(call API/Main/Mycollection.ashx Users_ID=1)" "
 call API/Main/FollowArticle.ashx Users_LikeID=1 Users_LikeArticleID=3 > /dev/null
 check "关注文章" "$(call API/Main/FollowArticle.ashx Users_LikeID=1 Users_LikeArticleID=2)" "添加收藏成功！"
 check "关注文章 重复" "$(call API/Main/FollowArticle.ashx Users_LikeID=1 Users_LikeArticleID=2)" "你已经添加收藏！请不要重复添加"
-check "关注的文章" "$(call API/Main/FollowArticleCenter.ashx Users_ID=1 | ids Article_ID)" "3,2"
+check "关注的文章" "$(call API/Main/FollowArticleCenter.ashx Users_ID=1 | ids Article_ID)" "[3,2]"
 check "取消关注" "$(call API/Main/RemoveMyFollow.ashx Users_LikeID=1 Users_LikeArticleID=2)" "删除成功！"
-check "取消关注 之后" "$(call API/Main/FollowArticleCenter.ashx Users_ID=1 | ids Article_ID)" "3"
+check "取消关注 之后" "$(call API/Main/FollowArticleCenter.ashx Users_ID=1 | ids Article_ID)" "[3]"
 
 # 删除文章：只删自己的；编号不重复使用
 check "删除别人的文章" "[$(call API/Main/RemoveMyArticle.ashx Users_ID=2 Article_ID=4)]" "[]"
 check "删除文章" "$(call API/Main/RemoveMyArticle.ashx Users_ID=1 Article_ID=4)" "成功"
 call API/Main/yinyueRelease.ashx Article_type=音乐 Users_ID=1 ArticleCountent_text=n.mp3 > /dev/null
-check "删除文章 之后" "$(call API/Main/MyArticleCenter.ashx Users_ID=1 | ids Article_ID)" "5,1"
+check "删除文章 之后" "$(call API/Main/MyArticleCenter.ashx Users_ID=1 | ids Article_ID)" "[5,1]"
 
 # 私信
 check "私信列表" "$(call API/Main/UserDanger.ashx Users_ID=1)" '[{"PrivateLetter_ID":1,"PrivateLetter_ReceiveID":1,"PrivateLetter_SendID":2,"PrivateLetter_Content":"你好"},{"PrivateLetter_ID":2,'
 check "删除别人的私信" "[$(call API/Main/RemoveUseDanger.ashx PrivateLetter_ReceiveID=1 PrivateLetter_ID=3)]" "[]"
 check "删除私信" "$(call API/Main/RemoveUseDanger.ashx PrivateLetter_ReceiveID=1 PrivateLetter_ID=1)" "删除成功"
-check "删除私信 之后" "$(call API/Main/UserDanger.ashx Users_ID=1 | ids PrivateLetter_ID)" "2"
+check "删除私信 之后" "$(call API/Main/UserDanger.ashx Users_ID=1 | ids PrivateLetter_ID)" "[2]"
 
 (( failed > 0 )) && tail -20 host/logs/site.log
 echo "$passed passed, $failed failed"
