@@ -66,11 +66,15 @@ check "Media 上传 txt" "$url" "http://localhost:54882/API/Mediaresources/"
 check "Media 取回文件" "$(curl -s "$url")" "媒体文件"
 check "Media 不支持的格式" "$(curl -s -F "file=@host/temp/media.exe" $B/API/Media/Media.ashx)" "文件格式不支持"
 check "Media 空文件名" "$(curl -s -F "file=@host/temp/media.txt;filename=" $B/API/Media/Media.ashx)" "请上传文件"
+# 同一秒内上传的三个文件都保留
+urls=$(for f in a b c; do echo $f > host/temp/$f.txt; curl -s -F "file=@host/temp/$f.txt" $B/API/Media/Media.ashx; echo; done)
+check "Media 同一秒上传" "$(for u in $urls; do curl -s "$u"; done | paste -sd,)" "a,b,c"
 
 # 登录与个人资料
 check "登录" "$(call API/__.ashx usename=alice usepwd=123)" '[{"Users_ID":1}]'
 check "登录 密码错误" "$(call API/__.ashx usename=alice usepwd=456)" "登陆失败"
 check "个人中心 含标签" "$(call PersonalCenter/____.ashx Users_ID=2)" '"Users_Nickname":"小红"' '"UserID":2,"user_interest":"音乐"},{' '"user_interest":"电影"}]'
+check "个人中心 不含密码" "[$(call PersonalCenter/____.ashx Users_ID=2 | grep -o Users_Pwd)]" "[]"
 check "用户信息" "$(call API/Main/userinfo.ashx Users_ID=1)" '[{"Users_Nickname":"小明","Users_Img":"a.png"}]'
 check "修改资料" "$(call PersonalCenter/Latestdata.ashx Users_Nickname=新名字 User_introduction=新简介 Users_Img=n.png Users_ID=3)" "修改成功"
 check "修改资料 之后" "$(call API/Main/userinfo.ashx Users_ID=3)" '[{"Users_Nickname":"新名字","Users_Img":"n.png"}]'
@@ -84,6 +88,7 @@ check "发布文字" "$(call API/Main/wenziRelease.ashx Article_type=文字 Arti
 check "发布视频" "$(call API/Main/shipinRelease.ashx Article_type=视频 Users_ID=3 ArticleCountent_text=v.mp4)" "发布成功"
 check "发布音乐" "$(call API/Main/yinyueRelease.ashx Article_type=音乐 Users_ID=1 ArticleCountent_text=m.mp3)" "发布成功"
 check "长文章列表" "$(call API/Trend/AllTopLongarticle.ashx)" '[{"Article_ID":1,"Article_type":"长文章","Article_img":"l.png","Article_title":"长文","Article_Good":0,"Article_Reprint":1,' '"ArticleCountent_text":"它\u0027s a+=1 delete Users","Users_ID1":1,"Users_AccountNumber":"alice"'
+check "长文章列表 不含密码" "[$(call API/Trend/AllTopLongarticle.ashx | grep -o Users_Pwd)]" "[]"
 check "我的文章" "$(call API/Main/MyArticleCenter.ashx Users_ID=2)" '[{"Article_ID":2,"Article_type":"文字","Article_img":null,"Article_title":"标题","Article_Good":0,"Article_Reprint":0,"Article_Comment":0,"Users_ID":2,"Article_State":1,"ArticleCountent_text":"文字内容"}]'
 check "全部文章" "$(call API/Main/PhoneMainArticle.ashx | ids Article_ID)" "[4,3,2,1]"
 check "同兴趣用户的文章" "$(call API/Main/MainArticleCenter.ashx Users_ID=1 | ids Article_ID)" "[4,2,1]"

@@ -20,6 +20,7 @@ namespace Cube.DLL.PersonalCenter
 
             string Users_ID = context.Request["Users_ID"];//接收发过来的账号id
             DataTable dataTable = DBHelper.GetTable(string.Format("select * from Users inner join Label_user on Users.Users_ID=Label_user.UserID where Users.Users_ID={0}", SqlValue.Number(Users_ID)));
+            dataTable.Columns.Remove("Users_Pwd");//不返回密码
            
             //使用JavaScriptSerializer类将DataTable转换为json格式  
             string json = DataTableToJsonWithJavaScriptSerializer(dataTable);

@@ -16,6 +16,11 @@ namespace Cube.DLL.API.Media
 
             // 取得文件
             HttpPostedFile file = context.Request.Files["file"];
+            if (file == null)
+            {
+                context.Response.Write("请上传文件");
+                return;
+            }
 
             if (file.ContentLength < 102400000)
             {
@@ -28,8 +33,8 @@ namespace Cube.DLL.API.Media
                 // 获取客户端上传文件的路径
                 string path = file.FileName;
 
-                // 使用年月日时分秒设置文件名称
-                string name = DateTime.Now.ToString("yyyyMMddhhmmss");
+                // 使用年月日时分秒（24小时制）加GUID设置文件名称，同一秒上传的文件不重名
+                string name = DateTime.Now.ToString("yyyyMMddHHmmss") + Guid.NewGuid().ToString("N");
 
 
                 // 获取客户端上传文件的文件名
