@@ -52,7 +52,7 @@ trap 'kill $site 2>/dev/null; wait $site' EXIT
 # 第一次登录时替身按建库脚本创建数据库
 for i in $(seq 180)
 do
-    [[ $(call API/__.ashx usename=x usepwd=x) == 登陆失败 ]] && break
+    [[ $(call API/Login.ashx usename=x usepwd=x) == 登陆失败 ]] && break
     kill -0 $site 2>/dev/null || break
     sleep 1
 done
@@ -71,16 +71,16 @@ urls=$(for f in a b c; do echo $f > host/temp/$f.txt; curl -s -F "file=@host/tem
 check "Media 同一秒上传" "$(for u in $urls; do curl -s "$u"; done | paste -sd,)" "a,b,c"
 
 # 登录与个人资料
-check "登录" "$(call API/__.ashx usename=alice usepwd=123)" '[{"Users_ID":1}]'
-check "登录 密码错误" "$(call API/__.ashx usename=alice usepwd=456)" "登陆失败"
-check "个人中心 含标签" "$(call PersonalCenter/____.ashx Users_ID=2)" '"Users_Nickname":"小红"' '"UserID":2,"user_interest":"音乐"},{' '"user_interest":"电影"}]'
-check "个人中心 不含密码" "[$(call PersonalCenter/____.ashx Users_ID=2 | grep -o Users_Pwd)]" "[]"
+check "登录" "$(call API/Login.ashx usename=alice usepwd=123)" '[{"Users_ID":1}]'
+check "登录 密码错误" "$(call API/Login.ashx usename=alice usepwd=456)" "登陆失败"
+check "个人中心 含标签" "$(call PersonalCenter/PersonalCenter.ashx Users_ID=2)" '"Users_Nickname":"小红"' '"UserID":2,"user_interest":"音乐"},{' '"user_interest":"电影"}]'
+check "个人中心 不含密码" "[$(call PersonalCenter/PersonalCenter.ashx Users_ID=2 | grep -o Users_Pwd)]" "[]"
 check "用户信息" "$(call API/Main/userinfo.ashx Users_ID=1)" '[{"Users_Nickname":"小明","Users_Img":"a.png"}]'
 check "修改资料" "$(call PersonalCenter/Latestdata.ashx Users_Nickname=新名字 User_introduction=新简介 Users_Img=n.png Users_ID=3)" "修改成功"
 check "修改资料 之后" "$(call API/Main/userinfo.ashx Users_ID=3)" '[{"Users_Nickname":"新名字","Users_Img":"n.png"}]'
 check "修改资料 用户不存在" "$(call PersonalCenter/Latestdata.ashx Users_Nickname=x Users_ID=9)" "修改失败"
 check "清除标签" "$(call API/PersonalCenter/Updatalable.ashx UserID=3)" "删除成功"
-check "清除标签 之后" "$(call PersonalCenter/____.ashx Users_ID=3)" "[]"
+check "清除标签 之后" "$(call PersonalCenter/PersonalCenter.ashx Users_ID=3)" "[]"
 
 # 发布：文章 1 到 4；引号和 T-SQL 写法在文本中原样保存
 check "发布长文章" "$(call API/Longarticle/LongarticleRelease.ashx Article_img=l.png Article_title=长文 Users_ID=1 "ArticleCountent_text=它's a+=1 delete Users")" "发布成功"

@@ -1,1 +1,0 @@
-<%@ WebHandler Language="C#" CodeBehind="__.ashx.cs" Class="Cube.DLL.API.Login" %>

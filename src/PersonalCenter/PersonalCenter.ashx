@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="PersonalCenter.ashx.cs" Class="Cube.DLL.PersonalCenter.PersonalCenter" %>

@@ -1,1 +1,0 @@
-<%@ WebHandler Language="C#" CodeBehind="____.ashx.cs" Class="Cube.DLL.PersonalCenter.PersonalCenter" %>
