@@ -19,7 +19,7 @@ namespace Cube.DLL.API.Main
             context.Response.ContentType = "text/plain";
 
             string Users_ID = context.Request["Users_ID"];
-            DataTable dataTable = DBHelper.GetTable(string.Format(@"select Users.Users_ID,Article_ID,Users_Img,Users_Nickname,ArticleCountent_text,Article_Good from Users inner join Article on Users.Users_ID=Article.Users_ID  order by Article_ID desc"));
+            DataTable dataTable = DBHelper.GetTable(@"select Users.Users_ID,Article_ID,Users_Img,Users_Nickname,ArticleCountent_text,Article_Good from Users inner join Article on Users.Users_ID=Article.Users_ID  order by Article_ID desc");
             //使用JavaScriptSerializer类将DataTable转换为json格式  
             string json = DataTableToJsonWithJavaScriptSerializer(dataTable);
             context.Response.Write(json);//返回json;

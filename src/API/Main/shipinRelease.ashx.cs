@@ -12,7 +12,6 @@ namespace Cube.DLL.API.Main
         public void ProcessRequest(HttpContext context)
         {
             context.Response.ContentType = "text/plain";
-            context.Response.ContentType = "text/plain";
             string Article_type = context.Request["Article_type"];
             string Users_ID = context.Request["Users_ID"];
             string ArticleCountent_text = context.Request["ArticleCountent_text"];

@@ -17,7 +17,6 @@ namespace Cube.DLL.API.Main
         public void ProcessRequest(HttpContext context)
         {
             context.Response.ContentType = "text/plain";
-            context.Response.ContentType = "text/plain";
             string Users_ID = context.Request["Users_ID"];
             DataTable dataTable = DBHelper.GetTable(string.Format("select Users_Nickname,Users_Img from Users where Users_ID={0}",SqlValue.Number(Users_ID)));
             //使用JavaScriptSerializer类将DataTable转换为json格式  

@@ -17,7 +17,7 @@ namespace Cube.DLL.API.Trend
         public void ProcessRequest(HttpContext context)
         {
             context.Response.ContentType = "text/plain";
-            DataTable dataTable = DBHelper.GetTable(string.Format("select * from Article inner join Users on Article.Users_ID=Users.Users_ID where Article_type='长文章'"));
+            DataTable dataTable = DBHelper.GetTable("select * from Article inner join Users on Article.Users_ID=Users.Users_ID where Article_type='长文章'");
             dataTable.Columns.Remove("Users_Pwd");//不返回作者的密码
             //使用JavaScriptSerializer类将DataTable转换为json格式  
             string json = DataTableToJsonWithJavaScriptSerializer(dataTable);
