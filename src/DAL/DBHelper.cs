@@ -41,7 +41,7 @@ namespace Cube.DAL
         /// <summary>
         /// 增删改，影响了至少一行时返回true
         /// </summary>
-        public static bool InsretOrDeleteOrUpdate(string sql)
+        public static bool InsertOrDeleteOrUpdate(string sql)
         {
             DbCommand command = CreateCommand(sql);
             using (command.Connection)

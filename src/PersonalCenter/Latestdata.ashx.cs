@@ -19,7 +19,7 @@ namespace Cube.DLL.PersonalCenter
             string Users_Img = context.Request["Users_Img"];//接收发过来的图片
             string Users_ID = context.Request["Users_ID"];//接收发过来的ID
             string sqlstr = string.Format("update Users set Users_Nickname='{0}',Users_Img='{1}',User_introduction='{2}' where Users_ID={3}", SqlValue.Text(Users_Nickname), SqlValue.Text(Users_Img), SqlValue.Text(User_introduction), SqlValue.Number(Users_ID));
-            if (DBHelper.InsretOrDeleteOrUpdate(sqlstr))
+            if (DBHelper.InsertOrDeleteOrUpdate(sqlstr))
             {
                 context.Response.Write("修改成功");
             }

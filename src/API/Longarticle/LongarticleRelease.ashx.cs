@@ -18,7 +18,7 @@ namespace Cube.DLL.API.Longarticle
             string Users_ID = context.Request["Users_ID"];//发布者ID
             string ArticleCountent_text = context.Request["ArticleCountent_text"];//发布文章内容
             string sqlstr = string.Format("insert into Article values('长文章','{0}','{1}',0,1,0,{2},1,'{3}')", SqlValue.Text(Article_img), SqlValue.Text(Article_title), SqlValue.Number(Users_ID), SqlValue.Text(ArticleCountent_text));
-            if (DBHelper.InsretOrDeleteOrUpdate(sqlstr))
+            if (DBHelper.InsertOrDeleteOrUpdate(sqlstr))
             {
                 context.Response.Write("发布成功");
             }

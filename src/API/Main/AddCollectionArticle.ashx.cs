@@ -24,7 +24,7 @@ namespace Cube.DLL.API.Main
                 context.Response.Write("你已经添加过了  ！");
                 return;
             }
-            if (DBHelper.InsretOrDeleteOrUpdate(sqlstr))
+            if (DBHelper.InsertOrDeleteOrUpdate(sqlstr))
             {
                 context.Response.Write("添加成功  ！");
             }

@@ -17,7 +17,7 @@ namespace Cube.DLL.API.Main
             string Replycenter = context.Request["Replycenter"];//发布评论内容
 
             string sqlstr = string.Format("insert into Comment values({0},{1},'{2}')", SqlValue.Number(Article_ID), SqlValue.Number(Users_ID), SqlValue.Text(Replycenter));
-            if (DBHelper.InsretOrDeleteOrUpdate(sqlstr))
+            if (DBHelper.InsertOrDeleteOrUpdate(sqlstr))
             {
                 context.Response.Write("发布成功");
             }

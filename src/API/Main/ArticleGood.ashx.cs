@@ -14,7 +14,7 @@ namespace Cube.DLL.API.Main
             context.Response.ContentType = "text/plain";
             string Article_ID = context.Request["Article_ID"];
             string sqlstr = string.Format("update Article set Article_Good+=1 where Article_ID={0}", SqlValue.Number(Article_ID));//点赞加一
-            if (DBHelper.InsretOrDeleteOrUpdate(sqlstr))
+            if (DBHelper.InsertOrDeleteOrUpdate(sqlstr))
             {
                 context.Response.Write("点赞成功");
             }

@@ -19,7 +19,7 @@ namespace Cube.DLL.API.Main
             string Users_ID = context.Request["Users_ID"];//id
             string Collections_Label = context.Request["Collections_Label"];//标签
             string sqlstr = string.Format("insert into Collections values('{0}','{1}','{2}',{3},'{4}')", SqlValue.Text(Collections_Img), SqlValue.Text(Collections_Name), SqlValue.Text(Collections_Introduce), SqlValue.Number(Users_ID), SqlValue.Text(Collections_Label));
-            if (DBHelper.InsretOrDeleteOrUpdate(sqlstr))
+            if (DBHelper.InsertOrDeleteOrUpdate(sqlstr))
             {
                 context.Response.Write("创建成功");
             }

@@ -19,16 +19,16 @@ namespace Cube.DLL.API.Main
             //收藏夹中的第一张表
             string sqlstr = string.Format("delete from Collections where Collections_ID={0}", SqlValue.Number(Collections_ID));
 
-            if (DBHelper.InsretOrDeleteOrUpdate(sqlstr2))
+            if (DBHelper.InsertOrDeleteOrUpdate(sqlstr2))
             {
-                if (DBHelper.InsretOrDeleteOrUpdate(sqlstr))
+                if (DBHelper.InsertOrDeleteOrUpdate(sqlstr))
                 {
                     context.Response.Write("删除成功");
                 }
             }
             else
             {
-                if (DBHelper.InsretOrDeleteOrUpdate(sqlstr))
+                if (DBHelper.InsertOrDeleteOrUpdate(sqlstr))
                 {
                     context.Response.Write("删除成功");
                 }

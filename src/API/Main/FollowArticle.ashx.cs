@@ -26,7 +26,7 @@ namespace Cube.DLL.API.Main
             }
             else
             {
-                if (DBHelper.InsretOrDeleteOrUpdate(sqlstr))
+                if (DBHelper.InsertOrDeleteOrUpdate(sqlstr))
                 {
                     context.Response.Write("添加收藏成功！");
                 }

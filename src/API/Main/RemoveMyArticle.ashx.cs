@@ -17,16 +17,16 @@ namespace Cube.DLL.API.Main
             string Article_ID = context.Request["Article_ID"];
             string sql = string.Format("delete FollowArticle where Users_LikeID={0} and Users_LikeArticleID={1}", SqlValue.Number(Users_ID), SqlValue.Number(Article_ID));
             string sqlstr = string.Format("delete Article where Users_ID={0} and Article_ID={1}", SqlValue.Number(Users_ID), SqlValue.Number(Article_ID));
-            if (DBHelper.InsretOrDeleteOrUpdate(sql))
+            if (DBHelper.InsertOrDeleteOrUpdate(sql))
             {
-                if (DBHelper.InsretOrDeleteOrUpdate(sqlstr))
+                if (DBHelper.InsertOrDeleteOrUpdate(sqlstr))
                 {
                     context.Response.Write("成功");
                 }
             }
             else
             {
-                if (DBHelper.InsretOrDeleteOrUpdate(sqlstr))
+                if (DBHelper.InsertOrDeleteOrUpdate(sqlstr))
                 {
                     context.Response.Write("成功");
                 }

@@ -16,7 +16,7 @@ namespace Cube.DLL.API.Main
             string Users_LikeID = context.Request["Users_LikeID"];
             string Users_LikeArticleID = context.Request["Users_LikeArticleID"];
             string sql = string.Format("delete FollowArticle where Users_LikeID={0} and Users_LikeArticleID={1}", SqlValue.Number(Users_LikeID), SqlValue.Number(Users_LikeArticleID));
-            if (DBHelper.InsretOrDeleteOrUpdate(sql))
+            if (DBHelper.InsertOrDeleteOrUpdate(sql))
             {
                 context.Response.Write("删除成功！");
             }

@@ -15,7 +15,7 @@ namespace Cube.DLL.API.Main
             string PrivateLetter_ReceiveID = context.Request["PrivateLetter_ReceiveID"];
             string PrivateLetter_ID = context.Request["PrivateLetter_ID"];
             string sqlstr = string.Format("delete PrivateLetter where PrivateLetter_ReceiveID={0} and PrivateLetter_ID={1}", SqlValue.Number(PrivateLetter_ReceiveID), SqlValue.Number(PrivateLetter_ID));
-            if (DBHelper.InsretOrDeleteOrUpdate(sqlstr))
+            if (DBHelper.InsertOrDeleteOrUpdate(sqlstr))
             {
                 context.Response.Write("删除成功");
             }

@@ -17,7 +17,7 @@ namespace Cube.DLL.API.Main
             string ArticleCountent_text = context.Request["ArticleCountent_text"];
 
             string sqlstr = string.Format("insert into Article values('{0}',null,null,0,1,0,{1},1,'{2}')", SqlValue.Text(Article_type), SqlValue.Number(Users_ID), SqlValue.Text(ArticleCountent_text));
-            if (DBHelper.InsretOrDeleteOrUpdate(sqlstr))
+            if (DBHelper.InsertOrDeleteOrUpdate(sqlstr))
             {
                 context.Response.Write("发布成功");
             }

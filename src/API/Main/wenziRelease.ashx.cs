@@ -20,7 +20,7 @@ namespace Cube.DLL.API.Main
 
 
             string sqlstr = string.Format("insert into Article values('{0}',null,'{1}',0,{2},0,{3},1,'{4}')", SqlValue.Text(Article_type), SqlValue.Text(Article_title), SqlValue.Number(Article_Reprint), SqlValue.Number(Users_ID), SqlValue.Text(ArticleCountent_text));
-            if (DBHelper.InsretOrDeleteOrUpdate(sqlstr))
+            if (DBHelper.InsertOrDeleteOrUpdate(sqlstr))
             {
                 context.Response.Write("发布成功");
             }

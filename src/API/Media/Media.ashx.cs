@@ -47,9 +47,9 @@ namespace Cube.DLL.API.Media
                 {
                     try
                     {
-                        string savrPath = "../Mediaresources/" + name + "." + extension;
+                        string savePath = "../Mediaresources/" + name + "." + extension;
                         // 保存文件
-                        file.SaveAs(context.Request.MapPath(savrPath));
+                        file.SaveAs(context.Request.MapPath(savePath));
 
 
                         //返回的路径

@@ -15,7 +15,7 @@ namespace Cube.DLL.API.PersonalCenter
             context.Response.ContentType = "text/plain";
             string UserID = context.Request["UserID"];//接收发过来的用户ID;
             string sqlstr = string.Format("delete  from Label_user where UserID={0}",SqlValue.Number(UserID));
-            if (DBHelper.InsretOrDeleteOrUpdate(sqlstr))
+            if (DBHelper.InsertOrDeleteOrUpdate(sqlstr))
             {
                 context.Response.Write("删除成功");
             }
